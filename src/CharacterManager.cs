@@ -243,6 +243,7 @@ public class CharacterManager : MonoBehaviour
 		yield return new WaitForSeconds (delay);
 		charAnim.SetTrigger ("Appear");
 		wheelAnim.SetTrigger ("Appear");
+		isReady = true;	//steering turns the car from now on
 	}
 
 	void SetCar (int car)
