@@ -398,9 +398,8 @@ public class CharacterManager : MonoBehaviour
 	void UnlockCharacter (int charID)
 	{
 		
-		// charPrice is added, so unlocking costs gems only when charPrice is negative; the cost
-		// label shows "-" plus the same value.
-		gem += charPrice;
+		// Unlocking costs charPrice gems, as the cost label ("-" plus charPrice) shows.
+		gem -= charPrice;
 		gemText.text = gem.ToString ();
 		Managers.sceneManager.gemText.text = gemText.text;
 		Managers.missionManager.gemText.text = gemText.text;
