@@ -17,6 +17,8 @@ public class GameCenterManager : MonoBehaviour {
 			Social.localUser.Authenticate ((bool success) => {
 				ProcessAuthentication (success);
 			});
+		} else {
+			ProcessAuthentication (true);
 		}
 	}
 

@@ -290,6 +290,11 @@ public class GameTests
 
 		Assert.Equal (1, Shown ("signed in"));
 		Assert.True (Shown ("leaderboard " + GameCenterManager.leaderboardID + ": 42") > 0);
+
+		// Signed in already, a second press reports the new score and shows the leaderboard.
+		Play ("pref HiScore 50", "click ShowGameCenter");
+		Assert.Equal (1, Shown ("signed in"));
+		Assert.True (Shown ("leaderboard " + GameCenterManager.leaderboardID + ": 50") > 0);
 	}
 
 	[Fact]
