@@ -88,7 +88,7 @@ public class CharacterManager : MonoBehaviour
 		// The wheel centre in screen pixels: horizontally centred, vertically mapped from a
 		// 1920-high reference layout. E.g. anchored y of -700 on a 1080-high screen gives
 		// (960-700)/1920*1080 = 146.25 px.
-		wheelPos = Screen.width * 0.5f * Vector2.right + (960 + wheelRect.anchoredPosition.y) * 1f / 1920 * Screen.height * Vector2.up;
+		wheelPos = Screen.width * 0.5f * Vector2.right + (960 + wheelRect.anchoredPosition.y) / 1920 * Screen.height * Vector2.up;
 		startPos = charAnim.transform.position;
 		unlockCostText.text = "-" + charPrice.ToString ();
 		ReadCharacterInfo ();
@@ -195,13 +195,11 @@ public class CharacterManager : MonoBehaviour
 			} else {	//moving
 				currentVector = Input.touches [0].position - wheelPos;
 
-				float angle = 0;
-
 				// The sign of the cross product's z gives the turn direction, since Vector2.Angle
 				// only returns an unsigned 0..180 value.
 				Vector3 cross = Vector3.Cross (lastVector, currentVector);
 
-				angle = Vector2.Angle (lastVector, currentVector);
+				float angle = Vector2.Angle (lastVector, currentVector);
 
 				if (cross.z < 0)
 					angle = -angle;
